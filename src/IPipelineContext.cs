@@ -1,0 +1,6 @@
+namespace WellaVo.Processing.Pipeline.Abstractions
+{
+    public interface IPipelineContext
+    {
+    }
+}
